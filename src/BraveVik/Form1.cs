@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using SProxyNS;
 using System.Net.NetworkInformation;
-using USBIOWRAPPERLib;
 using System.Threading;
 using System.Xml.Serialization;
 using System.Net.Sockets;
@@ -394,7 +392,7 @@ namespace BraveVik
         /// member is declared with that value. Comparing against a named level therefore never
         /// matches until a real level has been assigned.
         /// </summary>
-        private PpsLevel currentPpsLevel = (PpsLevel)(-1);
+        private Module1.PpsLevel currentPpsLevel = (Module1.PpsLevel)(-1);
         /// <summary>
         /// The same -1 cast is used as a starting value that is kept apart from the named media
         /// types listed in code. Code that switches over the named members falls through to its

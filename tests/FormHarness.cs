@@ -1,0 +1,178 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using BraveVik;
+
+/// <summary>
+/// Opens Form1 as Program.Main does, on an STA thread of its own, against stand-in printers from
+/// a fresh settings file, and drives it through its controls' events and its timer handler.
+/// </summary>
+public class FormHarness
+{
+    public const string Printers = "output=out\n[usb]\nname=Printer [CJ2C0001]\nink=80,60,40,20\n[net]\nname=Net Printer [CJ2P0002]\nip=127.0.0.1\n";
+
+    public Form1 Form;
+    public string Folder;
+    /// <summary>The texts of the message boxes that were answered.</summary>
+    public List<string> Messages = new List<string>();
+    /// <summary>Answers each modal dialog: by default OK.</summary>
+    public Action<Form> Answer = d => d.DialogResult = DialogResult.OK;
+
+    public static void Run(Action<FormHarness> body, string printers = Printers, params string[] options)
+    {
+        Exception error = null;
+        Thread thread = new Thread(() =>
+        {
+            FormHarness h = new FormHarness();
+            try
+            {
+                h.Folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+                Directory.CreateDirectory(h.Folder);
+                h.WriteSettings(printers);
+                Environment.SetEnvironmentVariable("BRAVEVIK_PRINTERS", Path.Combine(h.Folder, "printers.ini"));
+                // Under the test host the entry assembly is not the program: initGlobals wires the
+                // callbacks, then the resources are taken from the program's assembly.
+                try { Module1.initGlobals(); } catch (NullReferenceException) { }
+                Assembly program = typeof(Form1).Assembly;
+                Globals.iconRes = new ResourceManager("BraveVik.ICON", program);
+                Globals.LangRes = new[] { "EN", "DE", "FR", "ES", "IT" }.Select(l => new ResourceManager("BraveVik." + l, program)).ToArray();
+                Module1.SelectedLanguage = 0;
+                h.Form = new Form1();
+                if (options.Contains("--background"))
+                    h.Form.EnableStartInBackground();
+                if (options.Contains("--peeler"))
+                    h.Form.PeelerTab();
+                System.Windows.Forms.Timer answering = new System.Windows.Forms.Timer { Interval = 50 };
+                answering.Tick += (s, e) => h.AnswerDialogs();
+                answering.Start();
+                h.Form.Show();
+                h.Get<System.Windows.Forms.Timer>("timer1").Stop();
+                h.Pump();
+                body(h);
+                answering.Stop();
+                h.Form.Dispose();
+            }
+            catch (Exception e)
+            {
+                error = e;
+            }
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        thread.Join();
+        if (error != null)
+            ExceptionDispatchInfo.Capture(error).Throw();
+    }
+
+    private int writes;
+
+    /// <summary>
+    /// Writes the stand-in's settings file; each write gets a new time, so the stand-in notices it.
+    /// </summary>
+    public void WriteSettings(string printers)
+    {
+        string file = Path.Combine(Folder, "printers.ini");
+        File.WriteAllText(file, printers);
+        File.SetLastWriteTimeUtc(file, DateTime.UtcNow.AddSeconds(++writes));
+    }
+
+    private void AnswerDialogs()
+    {
+        foreach (Form dialog in new ArrayList(Application.OpenForms))
+        {
+            if (dialog.Modal)
+            {
+                FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                if (text != null)
+                    Messages.Add((string)text.GetValue(dialog));
+                Answer(dialog);
+            }
+        }
+    }
+
+    public T Get<T>(string field)
+    {
+        return (T)typeof(Form1).GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
+    }
+
+    public void Set(string field, object value)
+    {
+        typeof(Form1).GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(Form, value);
+    }
+
+    public object Call(string method, params object[] args)
+    {
+        return typeof(Form1).GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(Form, args);
+    }
+
+    /// <summary>
+    /// A click on the named control, as the user makes it: the control's own OnClick raises the
+    /// events that InitializeComponent wired.
+    /// </summary>
+    public void Click(string control)
+    {
+        Raise(Get<Control>(control), "OnClick");
+    }
+
+    public static void Raise(Control control, string onEvent)
+    {
+        control.GetType().GetMethod(onEvent, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(EventArgs) }, null).Invoke(control, new object[] { EventArgs.Empty });
+        Application.DoEvents();
+    }
+
+    public void Pump()
+    {
+        for (int i = 0; i < 5; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+    }
+
+    /// <summary>
+    /// Two polls of timer1: the first starts the background workers, the second shows what they
+    /// read.
+    /// </summary>
+    public void Poll()
+    {
+        for (int i = 0; i < 2; i++)
+        {
+            Call("timer1_Tick", null, EventArgs.Empty);
+            foreach (string worker in new[] { "backgroundWorkerPrinterStatus", "backgroundWorkerProductUsage", "backgroundWorkerErrorWarningList" })
+            {
+                while (Get<BackgroundWorker>(worker).IsBusy)
+                    Application.DoEvents();
+            }
+            Pump();
+        }
+        Call("timer1_Tick", null, EventArgs.Empty);
+        Pump();
+    }
+
+    public string Text(string control)
+    {
+        return Get<Control>(control).Text;
+    }
+
+    public void ConnectUsb()
+    {
+        Click("customButtonSearchUSBPrinter");
+        Get<ComboBox>("comboBoxConnectionUSB").SelectedIndex = 0;
+        Poll();
+    }
+
+    public void ConnectNet()
+    {
+        Click("customButtonSearchNETPrinter");
+        Get<ComboBox>("comboBoxConnectionNET").SelectedIndex = 0;
+        Poll();
+    }
+}
