@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
@@ -26,10 +27,26 @@ public class FormHarness
     /// <summary>Answers each modal dialog: by default OK.</summary>
     public Action<Form> Answer = d => d.DialogResult = DialogResult.OK;
 
+    /// <summary>
+    /// All forms live on one STA thread for the whole run: Mono's Windows Forms posts the
+    /// background workers' completions to the thread that first set up its marshalling, so that
+    /// thread must stay alive.
+    /// </summary>
+    private static readonly BlockingCollection<Action> uiQueue = new BlockingCollection<Action>();
+    private static Thread uiThread;
+
     public static void Run(Action<FormHarness> body, string printers = Printers, params string[] options)
     {
+        if (uiThread == null)
+        {
+            uiThread = new Thread(() => { foreach (Action action in uiQueue.GetConsumingEnumerable()) action(); });
+            uiThread.IsBackground = true;
+            uiThread.SetApartmentState(ApartmentState.STA);
+            uiThread.Start();
+        }
         Exception error = null;
-        Thread thread = new Thread(() =>
+        ManualResetEvent done = new ManualResetEvent(false);
+        uiQueue.Add(() =>
         {
             FormHarness h = new FormHarness();
             try
@@ -56,18 +73,24 @@ public class FormHarness
                 h.Form.Show();
                 h.Get<System.Windows.Forms.Timer>("timer1").Stop();
                 h.Pump();
-                body(h);
-                answering.Stop();
-                h.Form.Dispose();
+                try
+                {
+                    body(h);
+                }
+                finally
+                {
+                    answering.Stop();
+                    h.Form.Dispose();
+                    h.Pump();
+                }
             }
             catch (Exception e)
             {
                 error = e;
             }
+            done.Set();
         });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        thread.Join();
+        done.WaitOne();
         if (error != null)
             ExceptionDispatchInfo.Capture(error).Throw();
     }
@@ -148,8 +171,13 @@ public class FormHarness
             Call("timer1_Tick", null, EventArgs.Empty);
             foreach (string worker in new[] { "backgroundWorkerPrinterStatus", "backgroundWorkerProductUsage", "backgroundWorkerErrorWarningList" })
             {
-                while (Get<BackgroundWorker>(worker).IsBusy)
+                for (int t = 0; Get<BackgroundWorker>(worker).IsBusy; t++)
+                {
+                    if (t > 500)
+                        throw new TimeoutException(worker + " " + SynchronizationContext.Current);
                     Application.DoEvents();
+                    Thread.Sleep(10);
+                }
             }
             Pump();
         }
