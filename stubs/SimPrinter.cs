@@ -67,6 +67,10 @@ internal unsafe class SimPrinter
 	private OEMValues_t oem;
 	internal readonly string Name, Firmware, HeadSerial;
 	/// <summary>
+	/// The last command received; actions that change no status field show only here.
+	/// </summary>
+	internal int LastCommand;
+	/// <summary>
 	/// Host name, IPv4 and IPv6 domain names, Bonjour service and domain name.
 	/// </summary>
 	private readonly string[] texts = { "", "", "", "", "" };
@@ -244,6 +248,7 @@ internal unsafe class SimPrinter
 	/// </summary>
 	internal int Command(int command, int value, int value2)
 	{
+		LastCommand = command;
 		int[] field;
 		if (fields.TryGetValue(command, out field))
 		{

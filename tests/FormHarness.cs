@@ -18,14 +18,35 @@ using BraveVik;
 /// </summary>
 public class FormHarness
 {
-    public const string Printers = "output=out\n[usb]\nname=Printer [CJ2C0001]\nink=80,60,40,20\n[net]\nname=Net Printer [CJ2P0002]\nip=127.0.0.1\n";
+    public const string Printers = "output=out\n[usb]\nname=Printer [CJ2C0001]\nink=80,60,40,20\nfirmware=2.5.1\nprinthead=PH77\n[net]\nname=Net Printer [CJ2P0002]\nip=127.0.0.1\n";
+
+    internal unsafe delegate int Getter(Module1.PrinterStatus_t* status);
+
+    /// <summary>
+    /// What the connected stand-in printer now reports through one of Module1's decoders.
+    /// </summary>
+    internal static unsafe int Read(Getter getter)
+    {
+        Module1.PrinterStatus_t status;
+        if (Form1.Connection == Connection_t.NET)
+            Module1.REST_NET_getPrinterStatus(&status);
+        else
+            Module1.REST_USB_getPrinterStatus(Form1.UsbPrinterIDX, &status);
+        return getter(&status);
+    }
 
     public Form1 Form;
     public string Folder;
     /// <summary>The texts of the message boxes that were answered.</summary>
     public List<string> Messages = new List<string>();
-    /// <summary>Answers each modal dialog: by default OK.</summary>
-    public Action<Form> Answer = d => d.DialogResult = DialogResult.OK;
+    /// <summary>Answers each modal dialog: by default with its accept button, or OK.</summary>
+    public Action<Form> Answer = d =>
+    {
+        if (d.AcceptButton is Button accept)
+            accept.PerformClick();
+        else
+            d.DialogResult = DialogResult.OK;
+    };
 
     /// <summary>
     /// All forms live on one STA thread for the whole run: Mono's Windows Forms posts the
