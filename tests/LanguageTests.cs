@@ -33,4 +33,21 @@ public class LanguageTests
 			.Select(match => match.Groups[1].Value);
 		Assert.Empty(used.Except(english));
 	}
+
+	[Fact]
+	public void LanguageButtonsSwitchTheCaptions()
+	{
+		FormHarness.Run(h =>
+		{
+			h.Click("buttonLanguageCurrent");
+			Assert.True(h.Get<System.Windows.Forms.Panel>("panelLanguage").Visible);
+			h.Click("buttonLanguageDE");
+			Assert.Equal("Verbindung", h.Text("MenuConnection"));
+			Assert.Equal("Nicht verbunden", h.Text("statusButtonConnection"));
+			Assert.Equal("Sensor einlernen", h.Form.sensorTeachForm.Text);
+			Assert.False(h.Get<System.Windows.Forms.Panel>("panelLanguage").Visible);
+			h.Click("buttonLanguageEN");
+			Assert.Equal("Connection", h.Text("MenuConnection"));
+		});
+	}
 }
