@@ -72,7 +72,7 @@ public unsafe class DialogTests
         FormHarness.Run(h =>
         {
             h.ConnectUsb();
-            foreach (string[] info in new[] { new[] { "InfoEjectMode", "INFO_EJECT_MODE_IPL" }, new[] { "InfoOversprayRigth", "INFO_OVERSPRAY_RIGHT" }, new[] { "InfoOversprayBottom", "INFO_OVERSPRAY_BOTTOM" }, new[] { "InfoPPS", "INFO_PRINT_POWER_SAVING" }, new[] { "customButtonLabelPairInfo", "INFO_LABEL_PAIR" } })
+            foreach (string[] info in new[] { new[] { "InfoEjectMode", "INFO_EJECT_MODE_OTHER" }, new[] { "InfoOversprayRigth", "INFO_OVERSPRAY_RIGHT" }, new[] { "InfoOversprayBottom", "INFO_OVERSPRAY_BOTTOM" }, new[] { "InfoPPS", "INFO_PRINT_POWER_SAVING" }, new[] { "customButtonLabelPairInfo", "INFO_LABEL_PAIR" } })
             {
                 h.Click(info[0]);
                 Assert.True(h.Form.infoForm.Visible);
