@@ -19,7 +19,7 @@ internal unsafe partial class Module1
 	internal static sbyte* GetBaseFirmwareVersionString(int n) => SimPrinter.Ansi(SimPrinter.Usb(n)?.Firmware);
 	internal static bool getErrorWarningList(int n, sbyte*** list) => SimPrinter.Usb(n)?.GetErrors(list) ?? false;
 	internal static bool confirmErrorWarning(int n) => SimPrinter.Usb(n)?.ConfirmErrors() ?? false;
-	internal static sbyte* getMachineStateString(MACHINE_STATE_t state) => SimPrinter.Ansi(state.ToString());
+	internal static sbyte* getMachineStateString(MACHINE_STATE_t state) => SimPrinter.Ansi(state.ToString().Replace("MACHINE_", "").Replace('_', ' '));
 	internal static int REST_USB_CL_GetProductUsage(int n, ProductUsage_t* pu) => SimPrinter.Usb(n)?.GetUsage(pu) ?? 0;
 	internal static sbyte* REST_USB_CL_GetPrintheadSerial(int n) => SimPrinter.Ansi(SimPrinter.Usb(n)?.HeadSerial);
 	internal static bool REST_USB_CL_GetNetworkSettings(int n, sbyte** host, sbyte** ipv4, sbyte** ipv6) => SimPrinter.Usb(n)?.GetNetwork(host, ipv4, ipv6) ?? false;

@@ -43,6 +43,10 @@ public class SaveTests
             h.Poll();
             Assert.Equal(3, FormHarness.Read(Module1.GetDryTime));
             Assert.Equal(Blue.ToArgb(), h.Get<TextBox>("textBoxDryTime").ForeColor.ToArgb());
+            h.Get<ComboBox>("comboBoxPeelPlate").SelectedIndex = 1;
+            h.Click("buttonSaveSettings");
+            h.Poll();
+            Assert.Equal(1, FormHarness.Read(Module1.GetPeelPlate));
             h.Get<TextBox>("textBoxDryTime").Text = "";
             h.Click("buttonSaveSettings");
             Assert.Equal(Globals.LangRes[0].GetString("NOT_A_NUMBER"), h.Messages.Last());
@@ -109,6 +113,10 @@ public class SaveTests
             h.Click("customButtonResetInkCostCounter");
             Assert.Equal(0.0, double.Parse(h.Text("labelInkCostsTotal")));
             Assert.Equal("0", h.Text("labelLabelCount"));
+            // Each printer counts from its own start.
+            h.Click("ButtonTestPrintMargins");
+            h.ConnectNet();
+            Assert.Equal(0.0, double.Parse(h.Text("labelInkCostsTotal")));
         });
         File.Delete(settings);
     }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
@@ -20,8 +21,11 @@ namespace BraveVik
         private int pageCount;
         private string firmwareVersion = "";
 
-        // The ink cost counters start again from this product usage (customButtonResetInkCostCounter).
-        private Module1.ProductUsage_t inkCostBase;
+        /// <summary>
+        /// The user's own settings: the cartridge prices, and per printer serial the product usage
+        /// that its ink cost counter starts from (customButtonResetInkCostCounter).
+        /// </summary>
+        private Dictionary<string, string> userSettings = new Dictionary<string, string>();
 
         private static readonly Color ColorFromPrinter = Color.FromArgb(0, 85, 163);
 
@@ -70,6 +74,14 @@ namespace BraveVik
         {
             if (MenuInfo.Checked)
                 customTabControl.SelectedTab = tabPageInfo;
+        }
+
+        /// <summary>
+        /// The tray icon goes with the window; under Mono a tray icon left to the finalizer fails.
+        /// </summary>
+        private void Form1_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            notifyIcon1.Visible = false;
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
@@ -399,12 +411,17 @@ namespace BraveVik
             ShowValue(textBoxDryTime, textBoxDryTimeEdit, ref DryTimeUpdateFromPrinter, dryTime);
             ShowValue(textBoxPreJobCloggRecoverySpitCycles, textBoxPreJobCloggRecoverySpitCyclesEdit, ref PreJobCloggRecoverySpitCyclesUpdateFromPrinter, preJobCloggRecoverySpitCycles);
             ShowValue(textBoxPeelStartTimeout, textBoxPeelStartTimeoutEdit, ref PeelStartTimeoutUpdateFromPrinter, peelStartTimeout);
-            int peelPlate = Module1.GetPeelPlate(ps);
-            if (peelPlate != PeelPlate && !textBoxPeelPlateEdit)
+            if (!textBoxPeelPlateEdit)
             {
-                PeelPlate = peelPlate;
-                PeelPlateUpdateFromPrinter = true;
-                comboBoxPeelPlate.SelectedIndex = PeelPlate;
+                PeelPlate = Module1.GetPeelPlate(ps);
+                // The flag is set only when the selection changes, or it would take the user's next
+                // choice for the printer's.
+                if (comboBoxPeelPlate.SelectedIndex != PeelPlate)
+                {
+                    PeelPlateUpdateFromPrinter = true;
+                    comboBoxPeelPlate.SelectedIndex = PeelPlate;
+                }
+                comboBoxPeelPlate.ForeColor = ColorFromPrinter;
             }
             int manualDecapSpit = Module1.REST_USB_GetExternalDecapSpitControl(ps);
             int decapSpitVolume = Module1.GetDecapSpitVolume(ps);
@@ -413,6 +430,7 @@ namespace BraveVik
                 ManualDecapSpit = manualDecapSpit;
                 DecapSpitVolumeFromPrinter = decapSpitVolume;
                 comboBoxDecapSpitVolume.SelectedIndex = (ManualDecapSpit == 0) ? 8 : DecapSpitVolumeFromPrinter;
+                comboBoxDecapSpitVolume.ForeColor = ColorFromPrinter;
             }
 
             ejectType = (EjectType_t)Module1.REST_USB_GetEjectType(ps);
@@ -483,17 +501,23 @@ namespace BraveVik
         }
 
         /// <summary>
-        /// The ink used since the counter was reset, in thousandths of a cartridge, times the
-        /// cartridge price.
+        /// The ink used since the counter of the connected printer was reset, in thousandths of a
+        /// cartridge, times the cartridge price.
         /// </summary>
         private void ShowInkCosts()
         {
-            double costC = (productUsage.InkUsedC - inkCostBase.InkUsedC) * priceC / 1000.0;
-            double costM = (productUsage.InkUsedM - inkCostBase.InkUsedM) * priceM / 1000.0;
-            double costY = (productUsage.InkUsedY - inkCostBase.InkUsedY) * priceY / 1000.0;
-            double costK = (productUsage.InkUsedK - inkCostBase.InkUsedK) * priceK / 1000.0;
+            if (Connection_t.USB != Connection && Connection_t.NET != Connection)
+                return;
+            int[] start = { 0, 0, 0, 0, 0 };
+            string counts;
+            if (userSettings.TryGetValue(SerialFromPrinterName(mPrinterName), out counts))
+                start = Array.ConvertAll(counts.Split(','), int.Parse);
+            double costC = (productUsage.InkUsedC - start[1]) * priceC / 1000.0;
+            double costM = (productUsage.InkUsedM - start[2]) * priceM / 1000.0;
+            double costY = (productUsage.InkUsedY - start[3]) * priceY / 1000.0;
+            double costK = (productUsage.InkUsedK - start[4]) * priceK / 1000.0;
             double total = costC + costM + costY + costK;
-            int labels = productUsage.PageCount - inkCostBase.PageCount;
+            int labels = productUsage.PageCount - start[0];
             labelCyanPrint.Text = costC.ToString("0.00");
             labelMagentaPrint.Text = costM.ToString("0.00");
             labelYellowPrint.Text = costY.ToString("0.00");
@@ -768,7 +792,7 @@ namespace BraveVik
             textBoxGrabDelayEdit = false;
             textBoxPeelStartTimeoutEdit = false;
             textBoxPeelPlateEdit = false;
-            PeelPlate = -1;
+            // Shown again from the printer by the next poll.
             DecapSpitVolumeFromPrinter = -1;
             buttonSaveSettings.Enabled = false;
         }
@@ -817,30 +841,24 @@ namespace BraveVik
 
         #region >>>>>> Ink costs <<<<<<
         /// <summary>
-        /// Loads the cartridge prices and the ink cost counter start from the user's settings.
+        /// Loads the cartridge prices and the ink cost counters' starts from the user's settings.
         /// </summary>
         private void LoadUserSettings()
         {
-            Dictionary<string, string> settings = new Dictionary<string, string>();
             if (File.Exists(UserSettingsFile))
             {
                 foreach (string line in File.ReadAllLines(UserSettingsFile))
                 {
                     int eq = line.IndexOf('=');
                     if (eq > 0)
-                        settings[line.Substring(0, eq)] = line.Substring(eq + 1);
+                        userSettings[line.Substring(0, eq)] = line.Substring(eq + 1);
                 }
             }
-            Func<string, double> read = key => settings.ContainsKey(key) ? double.Parse(settings[key], CultureInfo.InvariantCulture) : 0.0;
+            Func<string, double> read = key => userSettings.ContainsKey(key) ? double.Parse(userSettings[key], CultureInfo.InvariantCulture) : 0.0;
             priceC = read("PriceC");
             priceM = read("PriceM");
             priceY = read("PriceY");
             priceK = read("PriceK");
-            inkCostBase.PageCount = (int)read("BasePages");
-            inkCostBase.InkUsedC = (int)read("BaseC");
-            inkCostBase.InkUsedM = (int)read("BaseM");
-            inkCostBase.InkUsedY = (int)read("BaseY");
-            inkCostBase.InkUsedK = (int)read("BaseK");
             // The first TextChanged of each box is taken as the loaded value (price*StartupUpdate).
             textBoxPriceCartridge_C.Text = priceC.ToString();
             textBoxPriceCartridge_M.Text = priceM.ToString();
@@ -851,9 +869,7 @@ namespace BraveVik
         private void SaveUserSettings()
         {
             Directory.CreateDirectory(Path.GetDirectoryName(UserSettingsFile));
-            File.WriteAllText(UserSettingsFile, string.Format(CultureInfo.InvariantCulture,
-                "PriceC={0}\nPriceM={1}\nPriceY={2}\nPriceK={3}\nBasePages={4}\nBaseC={5}\nBaseM={6}\nBaseY={7}\nBaseK={8}\n",
-                priceC, priceM, priceY, priceK, inkCostBase.PageCount, inkCostBase.InkUsedC, inkCostBase.InkUsedM, inkCostBase.InkUsedY, inkCostBase.InkUsedK));
+            File.WriteAllLines(UserSettingsFile, userSettings.Select(setting => setting.Key + "=" + setting.Value));
         }
 
         private void buttonSaveCartridgePrice_Click(object sender, EventArgs e)
@@ -869,6 +885,10 @@ namespace BraveVik
             priceM = m;
             priceY = y;
             priceK = k;
+            userSettings["PriceC"] = c.ToString(CultureInfo.InvariantCulture);
+            userSettings["PriceM"] = m.ToString(CultureInfo.InvariantCulture);
+            userSettings["PriceY"] = y.ToString(CultureInfo.InvariantCulture);
+            userSettings["PriceK"] = k.ToString(CultureInfo.InvariantCulture);
             SaveUserSettings();
             foreach (TextBox box in new TextBox[] { textBoxPriceCartridge_C, textBoxPriceCartridge_M, textBoxPriceCartridge_Y, textBoxPriceCartridge_K })
                 box.ForeColor = ColorFromPrinter;
@@ -878,7 +898,9 @@ namespace BraveVik
 
         private void customButtonResetInkCostCounter_Click(object sender, EventArgs e)
         {
-            inkCostBase = productUsage;
+            if (Connection_t.USB != Connection && Connection_t.NET != Connection)
+                return;
+            userSettings[SerialFromPrinterName(mPrinterName)] = string.Join(",", productUsage.PageCount, productUsage.InkUsedC, productUsage.InkUsedM, productUsage.InkUsedY, productUsage.InkUsedK);
             SaveUserSettings();
             ShowInkCosts();
         }

@@ -917,7 +917,7 @@ namespace BraveVik
 			pictureBox3 = Add<PictureBox>(tabPageSettings, 158, 108, 24, 24);
 			textBoxDryTime = Add<TextBox>(tabPageSettings, 186, 108, 55, 24);
 			labelDryTimeUnit = Add<Label>(tabPageSettings, 245, 110, 50, 22);
-			labelPreHeatCycles = Add<Label>(tabPageSettings, 15, 144, 140, 22);
+			labelPreHeatCycles = Add<Label>(tabPageSettings, 15, 138, 140, 36);
 			pictureBox2 = Add<PictureBox>(tabPageSettings, 158, 142, 24, 24);
 			textBoxPreJobCloggRecoverySpitCycles = Add<TextBox>(tabPageSettings, 186, 142, 55, 24);
 			labelPreJobCloggRecoverySpitCyclesUnit = Add<Label>(tabPageSettings, 245, 144, 50, 22);
@@ -1174,6 +1174,7 @@ namespace BraveVik
 
 			// Events: form, tray, timers, workers
 			Load += Form1_Load;
+			FormClosed += Form1_FormClosed;
 			exitToolStripMenuItem.Click += exitToolStripMenuItem_Click;
 			notifyIcon1.DoubleClick += notifyIcon1_DoubleClick;
 			timer1.Tick += timer1_Tick;

@@ -29,6 +29,17 @@ namespace BraveVik
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
         }
 
+        /// <summary>
+        /// Mono raises no Click for the second click of a double click when StandardDoubleClick is
+        /// off, so a double click is taken as a second press.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == 0x0203) // WM_LBUTTONDBLCLK
+                m.Msg = 0x0201; // WM_LBUTTONDOWN
+            base.WndProc(ref m);
+        }
+
         private Rectangle Area(int i)
         {
             return new Rectangle(cols[i] * Width / 4, rows[i] * Height / 3, Width / 4, Height / 3);
