@@ -31,6 +31,9 @@ namespace BraveVik
             MenuMargins.Text = Globals.LangRes[Module1.SelectedLanguage].GetString("MENU_MARGINS");
             MenuSettings.Text = Globals.LangRes[Module1.SelectedLanguage].GetString("MENU_SETTINGS");
             MenuInfo.Text = Globals.LangRes[Module1.SelectedLanguage].GetString("MENU_INFO");
+            MenuService.Text = Globals.LangRes[Module1.SelectedLanguage].GetString("MENU_SERVICE");
+            MenuPeeler.Text = Globals.LangRes[Module1.SelectedLanguage].GetString("MENU_PEELER");
+            MenuSupport.Text = Globals.LangRes[Module1.SelectedLanguage].GetString("MENU_SUPPORT");
 
             checkBox_AutoLoad.Text = Globals.LangRes[Module1.SelectedLanguage].GetString("AUTO_LOAD");
 

@@ -800,12 +800,12 @@ namespace BraveVik
 			MenuPrint = Add<RadioButtonMenu>(panel2, 0, 64, 180, 44);
 			MenuMargins = Add<RadioButtonMenu>(panel2, 0, 108, 180, 44);
 			MenuSettings = Add<RadioButtonMenu>(panel2, 0, 152, 180, 44);
-			MenuService = Add<RadioButtonMenu>(panel2, 0, 196, 180, 44, "Service");
-			MenuPeeler = Add<RadioButtonMenu>(panel2, 0, 240, 180, 44, "Peeler");
+			MenuService = Add<RadioButtonMenu>(panel2, 0, 196, 180, 44);
+			MenuPeeler = Add<RadioButtonMenu>(panel2, 0, 240, 180, 44);
 			MenuInfoSpacer = Add<Label>(panel2, 0, 284, 180, 16);
 			MenuInfo = Add<RadioButtonMenu>(panel2, 0, 300, 180, 44);
 			MenuSupportSpacer = Add<Label>(panel2, 0, 344, 180, 16);
-			MenuSupport = Add<RadioButtonMenu>(panel2, 0, 360, 180, 44, "Support");
+			MenuSupport = Add<RadioButtonMenu>(panel2, 0, 360, 180, 44);
 			MenuConnection.Checked = true;
 			panelLanguage = Add<Panel>(panel2, 8, 622, 166, 34);
 			panelLanguage.Visible = false;
