@@ -313,7 +313,6 @@ namespace BraveVik
         {
             Module1.PrinterStatus_t status = printerStatus;
             Module1.PrinterStatus_t* ps = &status;
-            string language = Globals.LangRes[Module1.SelectedLanguage].GetString("LANGUAGE");
 
             // Ink
             ColorBarGraph[] bars = { colorBarC, colorBarM, colorBarY, colorBarK };
@@ -533,7 +532,6 @@ namespace BraveVik
         /// </summary>
         private unsafe void ShowSpecialError()
         {
-            Module1.PrinterStatus_t status = printerStatus;
             if (Connection_t.USB != Connection && Connection_t.NET != Connection)
                 specialError = SpecialError_t.NotConnected;
             else if (ErrorWarningList.Count > 0)
@@ -542,7 +540,7 @@ namespace BraveVik
                 specialError = SpecialError_t.MediaJamCutterFailure;
             else if (MACHINE_STATE_t.MACHINE_CUTTER_MEDIA_OUT == CurrentMachineState)
                 specialError = SpecialError_t.CutterMediaOut;
-            else if (Module1.GetWasteInkLevel(&status) >= 100 && !hideWasteInkFull)
+            else if (colorBarGraphWasteInk.Value >= 100 && !hideWasteInkFull)
                 specialError = SpecialError_t.WasteInkContainerFullAndHigherState;
             else
                 specialError = SpecialError_t.NONE;
