@@ -53,6 +53,12 @@ public class FormHarness
     /// background workers' completions to the thread that first set up its marshalling, so that
     /// thread must stay alive.
     /// </summary>
+    /// <summary>
+    /// The application data folder (under Mono, XDG_CONFIG_HOME) that holds settings.ini for the
+    /// next runs; null gives each run its own temporary folder, never the user's.
+    /// </summary>
+    public static string SettingsFolder;
+
     private static readonly BlockingCollection<Action> uiQueue = new BlockingCollection<Action>();
     private static Thread uiThread;
 
@@ -76,6 +82,7 @@ public class FormHarness
                 Directory.CreateDirectory(h.Folder);
                 h.WriteSettings(printers);
                 Environment.SetEnvironmentVariable("BRAVEVIK_PRINTERS", Path.Combine(h.Folder, "printers.ini"));
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", SettingsFolder ?? h.Folder);
                 // Under the test host the entry assembly is not the program: initGlobals wires the
                 // callbacks, then the resources are taken from the program's assembly.
                 try { Module1.initGlobals(); } catch (NullReferenceException) { }

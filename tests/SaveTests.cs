@@ -90,34 +90,40 @@ public class SaveTests
     [Fact]
     public void PricesSurviveARestartAndCostsFollowThem()
     {
-        string settings = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "BraveVik", "settings.ini");
-        File.Delete(settings);
-        FormHarness.Run(h =>
+        // Both runs share one temporary settings folder, as two starts share the user's.
+        FormHarness.SettingsFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        try
         {
-            string[] prices = { "10", "20", "30", "40" };
-            for (int i = 0; i < 4; i++)
-                h.Get<TextBox>("textBoxPriceCartridge_" + "CMYK"[i]).Text = prices[i];
-            h.Click("buttonSaveCartridgePrice");
-        });
-        FormHarness.Run(h =>
+            FormHarness.Run(h =>
+            {
+                string[] prices = { "10", "20", "30", "40" };
+                for (int i = 0; i < 4; i++)
+                    h.Get<TextBox>("textBoxPriceCartridge_" + "CMYK"[i]).Text = prices[i];
+                h.Click("buttonSaveCartridgePrice");
+            });
+            FormHarness.Run(h =>
+            {
+                Assert.Equal("40", h.Text("textBoxPriceCartridge_K"));
+                h.ConnectUsb();
+                h.Click("customButtonResetInkCostCounter");
+                h.Click("ButtonTestPrintMargins");
+                h.Poll();
+                double c = double.Parse(h.Text("labelCyanPrint")), k = double.Parse(h.Text("labelBlackPrint"));
+                Assert.True(c > 0);
+                Assert.Equal(4 * c, k, 6);
+                Assert.Equal(10 * c, double.Parse(h.Text("labelInkCostsTotal")), 6);
+                h.Click("customButtonResetInkCostCounter");
+                Assert.Equal(0.0, double.Parse(h.Text("labelInkCostsTotal")));
+                Assert.Equal("0", h.Text("labelLabelCount"));
+                // Each printer counts from its own start.
+                h.Click("ButtonTestPrintMargins");
+                h.ConnectNet();
+                Assert.Equal(0.0, double.Parse(h.Text("labelInkCostsTotal")));
+            });
+        }
+        finally
         {
-            Assert.Equal("40", h.Text("textBoxPriceCartridge_K"));
-            h.ConnectUsb();
-            h.Click("customButtonResetInkCostCounter");
-            h.Click("ButtonTestPrintMargins");
-            h.Poll();
-            double c = double.Parse(h.Text("labelCyanPrint")), k = double.Parse(h.Text("labelBlackPrint"));
-            Assert.True(c > 0);
-            Assert.Equal(4 * c, k, 6);
-            Assert.Equal(10 * c, double.Parse(h.Text("labelInkCostsTotal")), 6);
-            h.Click("customButtonResetInkCostCounter");
-            Assert.Equal(0.0, double.Parse(h.Text("labelInkCostsTotal")));
-            Assert.Equal("0", h.Text("labelLabelCount"));
-            // Each printer counts from its own start.
-            h.Click("ButtonTestPrintMargins");
-            h.ConnectNet();
-            Assert.Equal(0.0, double.Parse(h.Text("labelInkCostsTotal")));
-        });
-        File.Delete(settings);
+            FormHarness.SettingsFolder = null;
+        }
     }
 }
