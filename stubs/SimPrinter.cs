@@ -91,6 +91,7 @@ internal unsafe class SimPrinter
 			Set(4, inkShifts[i], 7, ink[i]);
 		}
 		status[64] = (int)Enum.Parse(typeof(MACHINE_STATE_t), Value(values, "state", "MACHINE_READY"));
+		Set(28, 5, 3, int.Parse(Value(values, "mech", "0")));
 		int[] oemIds = Value(values, "oem", "0,0").Split(',').Select(int.Parse).ToArray();
 		oem.OemId = oemIds[0];
 		oem.OemSubId = oemIds[1];

@@ -145,4 +145,22 @@ public unsafe class ActionTests
             Assert.Equal(0, FormHarness.Read(Module1.REST_USB_GetMultiprintFeatureOn));
         });
     }
+
+    [Fact]
+    public void IfMechanismPollsQuietlyAndTestPeelSetsThePeelBit()
+    {
+        FormHarness.Run(h =>
+        {
+            // From a standard printer to one with the IF mechanism, then another language.
+            h.ConnectUsb();
+            h.Get<ComboBox>("comboBoxConnectionUSB").SelectedIndex = 1;
+            h.Poll();
+            h.Click("buttonLanguageDE");
+            h.Poll();
+            Assert.Empty(h.Messages);
+            Assert.Equal(Globals.LangRes[1].GetString("MECH_SKU_5"), h.Text("labelMechSKU"));
+            h.Click("customButtonTestPeel");
+            Assert.Equal(61, SimPrinter.Usb(1).LastCommand);
+        }, "[usb1]\nname=Printer [CJ2C0001]\n[usb2]\nname=Printer [CJ2C0002]\nmech=5\n");
+    }
 }

@@ -477,7 +477,10 @@ namespace BraveVik
             {
                 bool changed = sku != mechSku;
                 mechSku = sku;
+                // The poll shows the mechanism; only the user's choice runs the change handler.
+                comboBoxPEEL_CUT_STD.SelectedIndexChanged -= comboBoxPEEL_CUT_STD_SelectedIndexChanged;
                 comboBoxPEEL_CUT_STD.SelectedIndex = (MechSkuType_t.MechSkuCJ2 == mechSku) ? 0 : (MechSkuType_t.MechSkuCJ2Cutter == mechSku || MechSkuType_t.MechSkuCJ2P == mechSku) ? 1 : -1;
+                comboBoxPEEL_CUT_STD.SelectedIndexChanged += comboBoxPEEL_CUT_STD_SelectedIndexChanged;
                 labelMechSKU.Text = Globals.LangRes[Module1.SelectedLanguage].GetString("MECH_SKU_" + (int)mechSku);
                 if (changed)
                     LanguageChanged();
