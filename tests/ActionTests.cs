@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BraveVik;
@@ -162,5 +164,30 @@ public unsafe class ActionTests
             h.Click("customButtonTestPeel");
             Assert.Equal(61, SimPrinter.Usb(1).LastCommand);
         }, "[usb1]\nname=Printer [CJ2C0001]\n[usb2]\nname=Printer [CJ2C0002]\nmech=5\n");
+    }
+
+    [Fact]
+    public void WebAddressGoesToTheOpener()
+    {
+        string path = Environment.GetEnvironmentVariable("PATH");
+        FormHarness.Run(h =>
+        {
+            // A recording opener, first on PATH, writes down the link it was given.
+            string opened = Path.Combine(h.Folder, "opened");
+            File.WriteAllText(Path.Combine(h.Folder, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + ".part && mv " + opened + ".part " + opened + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(h.Folder, "xdg-open")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", h.Folder + ":" + path);
+            try
+            {
+                h.Click("labelSupport_Web");
+                for (int t = 0; t < 100 && !File.Exists(opened); t++)
+                    System.Threading.Thread.Sleep(50);
+                Assert.Equal("https://www.printer-vendor.example", File.ReadAllText(opened).Trim());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        });
     }
 }

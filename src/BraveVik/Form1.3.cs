@@ -59,7 +59,7 @@ namespace BraveVik
 
         private void buttonLogo_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("https://www.printer-vendor.example");
+            OpenLink("https://www.printer-vendor.example");
         }
 
         private void checkBox_WaitForSignal_Click(object sender, EventArgs e)
@@ -350,7 +350,7 @@ namespace BraveVik
 
         private void quickGuide_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("https://printer-vendor.example/portfolio-item/ilp-4200-serie-downloads/");
+            OpenLink("https://printer-vendor.example/portfolio-item/ilp-4200-serie-downloads/");
         }
 
         private void SetCutTearWaitForSignal([MarshalAs(UnmanagedType.U1)] bool wait)
@@ -462,12 +462,12 @@ namespace BraveVik
         }
         private void labelSupport_Mail_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("mailto:support@printer-vendor.example?subject=ILP4200");
+            OpenLink("mailto:support@printer-vendor.example?subject=ILP4200");
         }
 
         private void labelSupport_Web_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("https://www.printer-vendor.example");
+            OpenLink("https://www.printer-vendor.example");
         }
 
         private void SetCancelPrintJobBit()

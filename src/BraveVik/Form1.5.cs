@@ -493,6 +493,18 @@ namespace BraveVik
             updateNeededDueToLanguageChange = false;
         }
 
+        /// <summary>
+        /// Hands a web or mail link to the desktop's opener; under Mono on Unix, which passes no
+        /// URL on itself, that is xdg-open.
+        /// </summary>
+        private static void OpenLink(string link)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", link);
+            else
+                System.Diagnostics.Process.Start(link);
+        }
+
         private void ShowProductUsage()
         {
             label_PageCountValue.Text = pageCount.ToString();

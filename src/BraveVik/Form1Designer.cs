@@ -179,7 +179,7 @@ namespace BraveVik
 
 		private void buttonConsumables_Click(object sender, EventArgs e)
 		{
-            Process.Start("https://shop.example/Verbrauchsmaterial/ILP-Serie/ILP-4200/");
+            OpenLink("https://shop.example/Verbrauchsmaterial/ILP-Serie/ILP-4200/");
 		}
 
 		private void customButtonLabelPairInfo_Click(object sender, EventArgs e)
