@@ -127,6 +127,7 @@ namespace BraveVik
 
         private unsafe void ConnectedUSB(int index)
         {
+            NotConnected();
             UsbPrinterIDX = index;
             mPrinterName = new string(Module1.GetPrinterName(index));
             Connected(Connection_t.USB, mPrinterName);

@@ -375,6 +375,8 @@ namespace BraveVik
 			PreJobCloggRecoverySpitCyclesUpdateFromPrinter = false;
 			textBoxPeelPlateEdit = false;
 			PeelPlateUpdateFromPrinter = false;
+			textBoxPeelStartTimeoutEdit = false;
+			PeelStartTimeoutUpdateFromPrinter = false;
 
             buttonSaveLabelHeight.Visible = false;
 			labelLabelSize.Visible = false;
