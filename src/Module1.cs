@@ -57,37 +57,37 @@ internal unsafe partial class Module1
 	{
 		// The YesNoMaybe resets use three fixed enum values that are repeated across many fields.
 		// The value given for each field must stay the same in every copy.
-		bso = (vc_attributes.YesNoMaybe)268370176;
+		bso = vc_attributes.YesNoMaybe.Maybe;
 	}
 
 	internal static void ResetBswDefault()
 	{
-		bsw = (vc_attributes.YesNoMaybe)268369921;
+		bsw = vc_attributes.YesNoMaybe.Yes;
 	}
 
 	internal static void ResetBssDefault()
 	{
-		bss = (vc_attributes.YesNoMaybe)268369936;
+		bss = vc_attributes.YesNoMaybe.No;
 	}
 
 	internal static void ResetBskToZero()
 	{
-		bsk = (vc_attributes.AccessType)0;
+		bsk = vc_attributes.AccessType.NoAccess;
 	}
 
 	internal static void ResetBsvToOne()
 	{
-		bsv = (vc_attributes.AccessType)1;
+		bsv = vc_attributes.AccessType.Read;
 	}
 
 	internal static void ResetBsfToTwo()
 	{
-		bsf = (vc_attributes.AccessType)2;
+		bsf = vc_attributes.AccessType.Write;
 	}
 
 	internal static void ResetBsmToThree()
 	{
-		bsm = (vc_attributes.AccessType)3;
+		bsm = vc_attributes.AccessType.ReadWrite;
 	}
 
 	internal unsafe static sbyte* GetCtimeString(long* _Time)
@@ -353,7 +353,7 @@ internal unsafe partial class Module1
 	{
 		if (printerStatus == null)
 		{
-			return (MACHINE_STATE_t)(-1);
+			return MACHINE_STATE_t.NO_CONNECTION;
 		}
 		// The machine state is stored as a whole enum at byte offset 256 of the status block.
 		MACHINE_STATE_t machineState = *(MACHINE_STATE_t*)((IntPtr)printerStatus + 256);
@@ -511,7 +511,7 @@ internal unsafe partial class Module1
 	{
 		if (status == null)
 		{
-			return (MACHINE_STATE_t)(-1);
+			return MACHINE_STATE_t.NO_CONNECTION;
 		}
 		return *(MACHINE_STATE_t*)((IntPtr)status + 256);
 	}
@@ -613,37 +613,37 @@ internal unsafe partial class Module1
 
 	internal static void ResetBvtDefault()
 	{
-		bvt = (vc_attributes.YesNoMaybe)268370176;
+		bvt = vc_attributes.YesNoMaybe.Maybe;
 	}
 
 	internal static void ResetBwaDefault()
 	{
-		bwa = (vc_attributes.YesNoMaybe)268369921;
+		bwa = vc_attributes.YesNoMaybe.Yes;
 	}
 
 	internal static void ResetBvwDefault()
 	{
-		bvw = (vc_attributes.YesNoMaybe)268369936;
+		bvw = vc_attributes.YesNoMaybe.No;
 	}
 
 	internal static void ResetBvpToZero()
 	{
-		bvp = (vc_attributes.AccessType)0;
+		bvp = vc_attributes.AccessType.NoAccess;
 	}
 
 	internal static void ResetBvzToOne()
 	{
-		bvz = (vc_attributes.AccessType)1;
+		bvz = vc_attributes.AccessType.Read;
 	}
 
 	internal static void ResetBvmToTwo()
 	{
-		bvm = (vc_attributes.AccessType)2;
+		bvm = vc_attributes.AccessType.Write;
 	}
 
 	internal static void ResetBvrToThree()
 	{
-		bvr = (vc_attributes.AccessType)3;
+		bvr = vc_attributes.AccessType.ReadWrite;
 	}
 
 	internal unsafe static int getOemValues(int printerNo, OEMValues_t* oemValues)
@@ -749,37 +749,37 @@ internal unsafe partial class Module1
 
 	internal static void ResetByaDefault()
 	{
-		bya = (vc_attributes.YesNoMaybe)268370176;
+		bya = vc_attributes.YesNoMaybe.Maybe;
 	}
 
 	internal static void ResetBygDefault()
 	{
-		byg = (vc_attributes.YesNoMaybe)268369921;
+		byg = vc_attributes.YesNoMaybe.Yes;
 	}
 
 	internal static void ResetByeDefault()
 	{
-		bye = (vc_attributes.YesNoMaybe)268369936;
+		bye = vc_attributes.YesNoMaybe.No;
 	}
 
 	internal static void ResetBxwToZero()
 	{
-		bxw = (vc_attributes.AccessType)0;
+		bxw = vc_attributes.AccessType.NoAccess;
 	}
 
 	internal static void ResetByfToOne()
 	{
-		byf = (vc_attributes.AccessType)1;
+		byf = vc_attributes.AccessType.Read;
 	}
 
 	internal static void ResetBxrToTwo()
 	{
-		bxr = (vc_attributes.AccessType)2;
+		bxr = vc_attributes.AccessType.Write;
 	}
 
 	internal static void ResetBxyToThree()
 	{
-		bxy = (vc_attributes.AccessType)3;
+		bxy = vc_attributes.AccessType.ReadWrite;
 	}
 
 	internal unsafe static char* wcsstr(char* _Str, char* _SubStr)
@@ -1222,142 +1222,142 @@ internal unsafe partial class Module1
 
 	internal static void ResetBzbDefault()
 	{
-		bzb = (vc_attributes.YesNoMaybe)268370176;
+		bzb = vc_attributes.YesNoMaybe.Maybe;
 	}
 
 	internal static void ResetBzgDefault()
 	{
-		bzg = (vc_attributes.YesNoMaybe)268369921;
+		bzg = vc_attributes.YesNoMaybe.Yes;
 	}
 
 	internal static void ResetBzeDefault()
 	{
-		bze = (vc_attributes.YesNoMaybe)268369936;
+		bze = vc_attributes.YesNoMaybe.No;
 	}
 
 	internal static void ResetByxToZero()
 	{
-		byx = (vc_attributes.AccessType)0;
+		byx = vc_attributes.AccessType.NoAccess;
 	}
 
 	internal static void ResetBzfToOne()
 	{
-		bzf = (vc_attributes.AccessType)1;
+		bzf = vc_attributes.AccessType.Read;
 	}
 
 	internal static void ResetBywToTwo()
 	{
-		byw = (vc_attributes.AccessType)2;
+		byw = vc_attributes.AccessType.Write;
 	}
 
 	internal static void ResetByzToThree()
 	{
-		byz = (vc_attributes.AccessType)3;
+		byz = vc_attributes.AccessType.ReadWrite;
 	}
 
 	internal static void ResetBzpDefault()
 	{
-		bzp = (vc_attributes.YesNoMaybe)268370176;
+		bzp = vc_attributes.YesNoMaybe.Maybe;
 	}
 
 	internal static void ResetBzuDefault()
 	{
-		bzu = (vc_attributes.YesNoMaybe)268369921;
+		bzu = vc_attributes.YesNoMaybe.Yes;
 	}
 
 	internal static void ResetBzsDefault()
 	{
-		bzs = (vc_attributes.YesNoMaybe)268369936;
+		bzs = vc_attributes.YesNoMaybe.No;
 	}
 
 	internal static void ResetBzlToZero()
 	{
-		bzl = (vc_attributes.AccessType)0;
+		bzl = vc_attributes.AccessType.NoAccess;
 	}
 
 	internal static void ResetBztToOne()
 	{
-		bzt = (vc_attributes.AccessType)1;
+		bzt = vc_attributes.AccessType.Read;
 	}
 
 	internal static void ResetBzkToTwo()
 	{
-		bzk = (vc_attributes.AccessType)2;
+		bzk = vc_attributes.AccessType.Write;
 	}
 
 	internal static void ResetBznToThree()
 	{
-		bzn = (vc_attributes.AccessType)3;
+		bzn = vc_attributes.AccessType.ReadWrite;
 	}
 
 	internal static void ResetCafDefault()
 	{
-		caf = (vc_attributes.YesNoMaybe)268370176;
+		caf = vc_attributes.YesNoMaybe.Maybe;
 	}
 
 	internal static void ResetCakDefault()
 	{
-		cak = (vc_attributes.YesNoMaybe)268369921;
+		cak = vc_attributes.YesNoMaybe.Yes;
 	}
 
 	internal static void ResetCaiDefault()
 	{
-		cai = (vc_attributes.YesNoMaybe)268369936;
+		cai = vc_attributes.YesNoMaybe.No;
 	}
 
 	internal static void ResetCabToZero()
 	{
-		cab = (vc_attributes.AccessType)0;
+		cab = vc_attributes.AccessType.NoAccess;
 	}
 
 	internal static void ResetCajToOne()
 	{
-		caj = (vc_attributes.AccessType)1;
+		caj = vc_attributes.AccessType.Read;
 	}
 
 	internal static void ResetCaaToTwo()
 	{
-		caa = (vc_attributes.AccessType)2;
+		caa = vc_attributes.AccessType.Write;
 	}
 
 	internal static void ResetCadToThree()
 	{
-		cad = (vc_attributes.AccessType)3;
+		cad = vc_attributes.AccessType.ReadWrite;
 	}
 
 	internal static void ResetCelDefault()
 	{
-		cel = (vc_attributes.YesNoMaybe)268370176;
+		cel = vc_attributes.YesNoMaybe.Maybe;
 	}
 
 	internal static void ResetCetDefault()
 	{
-		cet = (vc_attributes.YesNoMaybe)268369921;
+		cet = vc_attributes.YesNoMaybe.Yes;
 	}
 
 	internal static void ResetCerDefault()
 	{
-		cer = (vc_attributes.YesNoMaybe)268369936;
+		cer = vc_attributes.YesNoMaybe.No;
 	}
 
 	internal static void ResetCehToZero()
 	{
-		ceh = (vc_attributes.AccessType)0;
+		ceh = vc_attributes.AccessType.NoAccess;
 	}
 
 	internal static void ResetCesToOne()
 	{
-		ces = (vc_attributes.AccessType)1;
+		ces = vc_attributes.AccessType.Read;
 	}
 
 	internal static void ResetCedToTwo()
 	{
-		ced = (vc_attributes.AccessType)2;
+		ced = vc_attributes.AccessType.Write;
 	}
 
 	internal static void ResetCejToThree()
 	{
-		cej = (vc_attributes.AccessType)3;
+		cej = vc_attributes.AccessType.ReadWrite;
 	}
 
 	internal static void ResetCecToInfinity()

@@ -133,7 +133,7 @@ public struct NativeValueCopier { }
 
 namespace vc_attributes
 {
-	/// <summary>The C++ attribute enum; the glue casts these raw values to it.</summary>
+	/// <summary>The C++ attribute enum that the glue's fields hold.</summary>
 	public enum YesNoMaybe
 	{
 		Yes = 0x0FFF0001,

@@ -388,13 +388,12 @@ namespace BraveVik
             PPSL_HIGH = (int)PPS_LEVEL_t.PPSL_HIGH
         }
         /// <summary>
-        /// C# allows any int to be cast to an enum, so -1 is stored here even though no PpsLevel
-        /// member is declared with that value. Comparing against a named level therefore never
-        /// matches until a real level has been assigned.
+        /// PPS_NOT_AVAIL until the printer reports a level, so comparing against one of the levels
+        /// never matches before then.
         /// </summary>
-        private Module1.PpsLevel currentPpsLevel = (Module1.PpsLevel)(-1);
+        private Module1.PpsLevel currentPpsLevel = Module1.PpsLevel.PPS_NOT_AVAIL;
         /// <summary>
-        /// The same -1 cast is used as a starting value that is kept apart from the named media
+        /// A -1 cast is used as a starting value that is kept apart from the named media
         /// types listed in code. Code that switches over the named members falls through to its
         /// default for it.
         /// </summary>
@@ -476,11 +475,10 @@ namespace BraveVik
         public EjectType_t ejectType;
 
         /// <summary>
-        /// -1 is cast into EjectType_t here so the requested type holds no named eject type until
-        /// one is set. ejectType above has no initializer, so it starts at the enum's zero value
-        /// instead.
+        /// The requested type stays EJECT_TYPE_UNDEFINED until one is set. ejectType above has no
+        /// initializer, so it starts at the enum's zero value instead.
         /// </summary>
-        public EjectType_t requestedEjectType = (EjectType_t)(-1);
+        public EjectType_t requestedEjectType = EjectType_t.EJECT_TYPE_UNDEFINED;
 
         public bool textBoxSTD_WaitIntervallEdit = false;
         public bool textBoxSTD_WaitIntervallUpdateFromPrinter = false;
