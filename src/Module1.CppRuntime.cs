@@ -350,16 +350,7 @@ internal partial class Module1
     internal static unsafe int GetMetaValue(int* _Meta)
     {
         int value = *_Meta;
-        int result;
-        if (value == -1)
-        {
-            result = 0;
-        }
-        else
-        {
-            result = value;
-        }
-        return result;
+        return value == -1 ? 0 : value;
     }
     internal static unsafe void ResetContainerBase(NativeStd._Container_base0* self, NativeStd._Container_base0* other)
     {
@@ -458,18 +449,12 @@ internal partial class Module1
         *(int*)((nint)self + 44) = 0;
         ffb(self, 0, false);
         NativeStd.locale* locale = (NativeStd.locale*)@new(4u);
-        NativeStd.locale* created;
         // If @new returns null, offset 48 stays null and InitLocale is skipped.
         if (locale != null)
         {
             InitLocale(locale);
-            created = locale;
         }
-        else
-        {
-            created = null;
-        }
-        *(int*)((nint)self + 48) = (int)created;
+        *(int*)((nint)self + 48) = (int)locale;
     }
     internal static void SetClyThirtyTwo()
     {
@@ -625,20 +610,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NativeStd.hj* SetFileBuffer(NativeStd.yv* self, sbyte* _Buffer, long _Count)
     {
-        int mode;
         _iobuf* file = (_iobuf*)*(int*)((nint)self + 84);
         if (file != null)
         {
             // Only a null buffer together with a zero count selects mode 4. Any other pair,
             // including a null buffer with a nonzero count, selects mode 0.
-            if (_Buffer == null && _Count == 0L)
-            {
-                mode = 4;
-            }
-            else
-            {
-                mode = 0;
-            }
+            int mode = (_Buffer == null && _Count == 0L) ? 4 : 0;
             // _Count is cut to 32 bits here, so 4294967297 becomes 1.
             if (setvbuf(file, _Buffer, mode, (uint)_Count) == 0)
             {
@@ -907,16 +884,7 @@ internal partial class Module1
     internal static unsafe int CountRangeUpTo(NativeStd.zd* self, int* state, sbyte* _First1, sbyte* _Last1, uint _Count)
     {
         int available = (int)((nint)_Last1 - (nint)_First1);
-        uint count;
-        if (_Count < (uint)available)
-        {
-            count = _Count;
-        }
-        else
-        {
-            count = (uint)available;
-        }
-        return (int)count;
+        return (int)Math.Min(_Count, (uint)available);
     }
     internal static unsafe NativeStd.gt* InitStringFromPtr(NativeStd.gt* self, sbyte* _Ptr, uint _Count)
     {

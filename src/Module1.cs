@@ -816,7 +816,7 @@ internal unsafe partial class Module1
 		// read and write sharing, as an existing file (OPEN_EXISTING). On failure CreateFileW
 		// returns INVALID_HANDLE_VALUE (-1), and the field keeps that value, so a failed open
 		// looks the same as never having opened.
-		PrintChannelOpendByPath = (IntPtr)CreateFileW(path, 3221225472u, 3, 0, 3, 0, 0);
+		PrintChannelOpendByPath = CreateFileW(path, 3221225472u, 3, 0, 3, 0, 0);
 		// True only when a real handle was obtained. Callers must check this before writing raw
 		// data through the path.
 		return PrintChannelOpendByPath != new IntPtr(-1);
@@ -827,7 +827,7 @@ internal unsafe partial class Module1
 	{
 		// -1 is the "no channel open" marker, so a second close, or a close after a failed open,
 		// returns false without calling CloseHandle.
-		if (!(PrintChannelOpendByPath != new IntPtr(-1)))
+		if (PrintChannelOpendByPath == new IntPtr(-1))
 		{
 			return false;
 		}
@@ -898,16 +898,7 @@ internal unsafe partial class Module1
 		// 0x14 = 20 and a result of -20. Raw 0x0140 gives +20.
 		int raw = *(int*)((IntPtr)printerStatus + 52);
 		int magnitude = raw >> 4 & 0x7FF;
-		int result;
-		if ((raw & 0x8000) != 0)
-		{
-			result = -magnitude;
-		}
-		else
-		{
-			result = magnitude;
-		}
-		return result;
+		return (raw & 0x8000) != 0 ? -magnitude : magnitude;
 	}
 
 	internal static int GetPpsLevel(PrinterStatus_t* printerStatus)

@@ -83,11 +83,9 @@ namespace BraveVik
         {
             // Only a non-null state replaces the list; the flag tells the consumer that a new list
             // is ready.
-            object userState = e.UserState;
-            if (userState != null)
+            if (e.UserState != null)
             {
-                List<string> list = (List<string>) userState;
-                this.ErrorWarningList = list;
+                this.ErrorWarningList = (List<string>) e.UserState;
                 this.ErrorWarningListUpdate = true;
             }
         }

@@ -107,17 +107,14 @@ namespace BraveVik
 
         private void customCheckBoxUnloadToFront_Click(object sender, EventArgs e)
         {
-            byte unload_to_front;
-
             customCheckBoxUnloadToFront.Cursor = Cursors.WaitCursor;
             lock(PrinterLock)
             {
                 if(Connection_t.Usb == Connection && UsbPrinterIDX >= 0)
                 {
                     // Same inversion as the other click handlers: Checked still holds the state
-                    // from before the click, so true maps to 0 and false to 1.
-                    unload_to_front = (byte)((customCheckBoxUnloadToFront.Checked) ? (byte)0 : (byte)1);
-					Module1.REST_USB_SetUnloadToFront(UsbPrinterIDX, unload_to_front != 0);
+                    // from before the click, so the new setting is its negation.
+					Module1.REST_USB_SetUnloadToFront(UsbPrinterIDX, !customCheckBoxUnloadToFront.Checked);
                 }
                 else if (Connection_t.Net != Connection)
                 {
@@ -125,8 +122,7 @@ namespace BraveVik
                 }
                 else
                 {
-                    unload_to_front = (byte)((customCheckBoxUnloadToFront.Checked) ? (byte)0 : (byte)1);
-					Module1.REST_NET_SetUnloadToFront(unload_to_front != 0);
+					Module1.REST_NET_SetUnloadToFront(!customCheckBoxUnloadToFront.Checked);
                 }
             }
         }
@@ -543,16 +539,7 @@ namespace BraveVik
           {
             if(Connection_t.Usb == Connection && UsbPrinterIDX >= 0)
             {
-               int setting;
-               if(on == false)
-               {
-                  setting = 0;
-               }
-               else
-               {
-                  setting = 1;
-               }
-               Module1.REST_USB_AllowPeelAndApplySequence2BeTriggeredBySPS(UsbPrinterIDX, setting);
+               Module1.REST_USB_AllowPeelAndApplySequence2BeTriggeredBySPS(UsbPrinterIDX, on ? 1 : 0);
             }
             else if (Connection_t.Net != Connection)
             {
@@ -560,35 +547,21 @@ namespace BraveVik
             }
             else
             {
-               int setting;
-               if(on == false)
-               {
-                  setting = 0;
-               }
-               else
-               {
-                  setting = 1;
-               }
-               Module1.REST_NET_AllowPeelAndApplySequence2BeTriggeredBySPS(setting);
+               Module1.REST_NET_AllowPeelAndApplySequence2BeTriggeredBySPS(on ? 1 : 0);
             }
           }
         }
 
         private void customCheckBox_AllowPeelNApplySPS_Click(object sender, EventArgs e)
         {
-            byte spsPeelAndApplyNewSetting;
-
             // The Click handler reads Checked before the control toggles it, so the requested
             // state is the inverse of the current one. Checked true sends 0, false sends 1.
-            spsPeelAndApplyNewSetting = (byte)((customCheckBox_AllowPeelNApplySPS.Checked) ? (byte)0 : (byte)1);
+            bool spsPeelAndApplyNewSetting = !customCheckBox_AllowPeelNApplySPS.Checked;
 
-            AllowPeelAndApplySequence2BeTriggeredBySPS(spsPeelAndApplyNewSetting != 0);
+            AllowPeelAndApplySequence2BeTriggeredBySPS(spsPeelAndApplyNewSetting);
 
-            // This recomputes from the same unchanged Checked value and writes the inverse back,
-            // so the box shows the requested state without waiting for the printer to report it.
-            spsPeelAndApplyNewSetting = (byte)((customCheckBox_AllowPeelNApplySPS.Checked) ? (byte)0 : (byte)1);
-
-            customCheckBox_AllowPeelNApplySPS.Checked = (spsPeelAndApplyNewSetting != 0);
+            // The box shows the requested state without waiting for the printer to report it.
+            customCheckBox_AllowPeelNApplySPS.Checked = spsPeelAndApplyNewSetting;
             customCheckBox_AllowPeelNApplySPS.Cursor = Cursors.WaitCursor;
         }
 

@@ -496,11 +496,10 @@ namespace BraveVik
 			if (mt >= MediaType_t.MEDIA_TYPE_GAP)
 			{
 				string imageResString;
-				int mask = 0;
 				// One bit per media type. Each Visible line tests this bit against the set of
 				// types that show that control. For example, buttonSaveLabelHeight appears only
 				// for Z-fold and cut-sheet media.
-				mask = 1 << (int)mt;
+				int mask = 1 << (int)mt;
 
 				rotatedLabelLabelHeight.Visible = ((mask & (1 << (int)MediaType_t.MEDIA_TYPE_GAP | 1 << (int)MediaType_t.MEDIA_TYPE_BLACKMARK | 1 << (int)MediaType_t.MEDIA_TYPE_ZFOLD | 1 << (int)MediaType_t.MEDIA_TYPE_CUTSHEET)) != 0);
 				labelLabelHeightValue.Visible = ((mask & (1 << (int)MediaType_t.MEDIA_TYPE_GAP | 1 << (int)MediaType_t.MEDIA_TYPE_BLACKMARK)) != 0);
@@ -529,11 +528,8 @@ namespace BraveVik
 						imageResString = "Gap";
 						break;
 					case MediaType_t.MEDIA_TYPE_BLACKMARK:
-						{
-							string blackMark = "Blackmark";
-							imageResString = blackMark;
-							labelGapBm.Text = blackMark;
-						}
+						labelGapBm.Text = "Blackmark";
+						imageResString = "Blackmark";
 						break;
 					case MediaType_t.MEDIA_TYPE_CONTINUOUS:
 						imageResString = "Continuous";
