@@ -90,7 +90,7 @@ internal partial class Module1
     {
         cfk = 32;
     }
-    internal static void ClearDeactivateForDesigner()
+    internal static void SetDeactivateForDesigner()
     {
         deactivateForDesigner = 1;
     }

@@ -5,7 +5,7 @@ using NativeStd;
 
 /// <summary>
 /// The compiled C++ runtime glue of the original mixed-mode build (std::string, streams, locale,
-/// tree helpers, vc_attributes fields), declared only so that it compiles. No job of the program
+/// tree helpers, vc_attributes fields), declared only so that it compiles. Nothing in the program
 /// calls it; the externs bind to their native library only if called.
 /// </summary>
 internal unsafe partial class Module1
