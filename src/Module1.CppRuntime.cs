@@ -549,7 +549,7 @@ internal partial class Module1
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
-        if ((nint)self != (nint)_Right)
+        if (self != _Right)
         {
             fln(self);
             *(int*)self = *(int*)_Right;
@@ -721,7 +721,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void MoveHr(NativeStd.hr* self, NativeStd.hr* _Right)
     {
-        if ((nint)self != (nint)_Right)
+        if (self != _Right)
         {
             fln(self);
             *(int*)self = *(int*)_Right;
@@ -949,7 +949,7 @@ internal partial class Module1
     {
         uint last = (uint)*(int*)((nint)self + 4);
         // The element is inside when _Val lies in [begin at offset 0, end at offset 4).
-        bool inside = !((nuint)(nint)_Val >= last) && !((uint)*(int*)self > (nuint)(nint)_Val);
+        bool inside = (nuint)_Val < last && (uint)*(int*)self <= (nuint)_Val;
         if (inside)
         {
             // The index is taken before flm runs, because flm may move the array and leave _Val
